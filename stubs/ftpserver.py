@@ -113,7 +113,8 @@ def main():
     if args.windows_list:
         handler.abstracted_fs = WindowsListFS
     if args.throttle:
-        ThrottledDTPHandler.read_limit = args.throttle
+        ThrottledDTPHandler.write_limit = args.throttle
+        handler.use_sendfile = False
         handler.dtp_handler = ThrottledDTPHandler
 
     server = FTPServer(("127.0.0.1", args.port), handler)
