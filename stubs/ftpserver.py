@@ -36,7 +36,7 @@ class WindowsListFS(AbstractedFS):
                     continue
                 raise
             stamp = time.strftime("%m-%d-%y  %I:%M%p", time.gmtime(st.st_mtime))
-            size = "<DIR>         " if self.isdir(os.path.join(basedir, name)) else "%20d" % st.st_size
+            size = "      <DIR>         " if self.isdir(os.path.join(basedir, name)) else "%20d" % st.st_size
             yield ("%s %s %s\r\n" % (stamp, size, name)).encode("utf8", self.cmd_channel.unicode_errors)
 
 
