@@ -28,8 +28,8 @@ namespace Connect
             "Einstellung",
             "设定",
             "설정",
-            "Настр.",
-            "Ajustes"
+            "Ajustes",
+            "Настр."
         };
         public string[] selectHost = new string[]
         {
@@ -258,7 +258,7 @@ namespace Connect
             "On",
             "On",
             "On",
-            "ВЫКЛ."
+            "ВКЛ."
         };
         public string[] off = new string[]
         {
@@ -269,7 +269,7 @@ namespace Connect
             "Off",
             "Off",
             "Off",
-            "ВКЛ."
+            "ВЫКЛ."
         };
         public string[] charaCode = new string[]
         {
