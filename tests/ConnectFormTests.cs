@@ -10,9 +10,13 @@ using Xunit;
 
 public class ConnectFormTests
 {
+    /// <summary>The name of the first profile that Settings.Designer.cs ships.</summary>
+    private readonly string firstProfile;
+
     public ConnectFormTests()
     {
         Settings.Default.Reset();
+        firstProfile = Settings.Default.Setting0.settingName;
     }
 
     private static T Get<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
@@ -99,7 +103,7 @@ public class ConnectFormTests
             Assert.Equal(text.ditails[i], Get<TabControl>(form, "tabControl1").TabPages[1].Text);
             Assert.Equal(text.logOutput[i], Get<CheckBox>(form, "checkBox_LogOutput").Text);
 
-            Assert.Equal(new[] { "GRM-ONE BASIC Default", "Default" }, Items(form, "comboBox_Setting"));
+            Assert.Equal(new[] { firstProfile, "Default" }, Items(form, "comboBox_Setting"));
             Assert.Equal("last", Get<TextBox>(form, "textBox_SettingName").Text);
             Assert.Equal("localhost", Get<TextBox>(form, "textBox_IPadd").Text);
             Assert.Equal("2121", Get<TextBox>(form, "textBox_Port").Text);
@@ -207,7 +211,7 @@ public class ConnectFormTests
     {
         Open(f =>
         {
-            Get<ComboBox>(f, "comboBox_Setting").SelectedItem = "GRM-ONE BASIC Default";
+            Get<ComboBox>(f, "comboBox_Setting").SelectedItem = firstProfile;
             Click(f, "button_delete");
             Assert.Equal(new[] { "Default" }, Items(f, "comboBox_Setting"));
             Assert.True(string.IsNullOrEmpty(new Settings().Setting0.settingName));

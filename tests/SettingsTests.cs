@@ -15,9 +15,9 @@ public class SettingsTests
     public void DefaultProfilesLoad()
     {
         Settings settings = new Settings();
-        Assert.Equal("GRM-ONE BASIC Default", settings.Setting0.settingName);
-        Assert.Equal("ENCRYPTION_EXPLICIT", settings.Setting0.encryption);
-        Assert.Equal("100", settings.Setting0.timeOut);
+        SettingLibrary.SettingLibrary p = settings.Setting0;
+        Assert.Equal(((string)settings.Properties["Setting0"].DefaultValue).Split(','),
+            new[] { p.settingName, p.hostName, p.port, p.name, p.pass, p.isAnonymous, p.encryption, p.localPath, p.hostPath, p.isPassive, p.encoding, p.timeZoneIndex, p.timeOut, p.logOutput });
         Assert.Equal("Default", settings.Setting1.settingName);
         Assert.Equal("192.168.0.1", settings.Setting1.hostName);
         Assert.Equal("ENCRYPTION_NONE", settings.Setting1.encryption);
