@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Connect;
 using Connect.Properties;
-using SettingLibrary;
 using Xunit;
 
 public class ConnectFormTests
