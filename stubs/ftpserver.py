@@ -3,13 +3,14 @@
 Debian's pyftpdlib (python3-pyftpdlib, python3-openssl) that serves a real folder on localhost.
 
   ftpserver.py --root DIR [--port N] [--user U --password P] [--anonymous]
-               [--tls CERTDIR] [--windows-list] [--throttle BYTES_PER_SEC]
+               [--tls CERTDIR] [--windows-list | --total] [--throttle BYTES_PER_SEC]
 
 --port 0 takes a free port. Once listening it prints "port N" (and "ca FILE" with --tls).
 --tls serves explicit FTPS (AUTH TLS) with a certificate for the name localhost, signed by a
 throw-away CA kept in CERTDIR/ca.pem (made on first use, reused after); run
 `cert-sync --user CERTDIR/ca.pem` once so that Mono trusts it.
 --windows-list answers LIST in the MS-DOS style that IIS sends instead of the Unix style.
+--total starts each Unix-style LIST with the "total N" line that `ls -l` writes.
 --throttle slows downloads, so a client's timeout can cut a transfer short.
 """
 import argparse
@@ -38,6 +39,14 @@ class WindowsListFS(AbstractedFS):
             stamp = time.strftime("%m-%d-%y  %I:%M%p", time.gmtime(st.st_mtime))
             size = "      <DIR>         " if self.isdir(os.path.join(basedir, name)) else "%20d" % st.st_size
             yield ("%s %s %s\r\n" % (stamp, size, name)).encode("utf8", self.cmd_channel.unicode_errors)
+
+
+class TotalListFS(AbstractedFS):
+    """Lists folders as `ls -l` does, after a first line: total N."""
+
+    def format_list(self, basedir, listing, ignore_err=True):
+        yield b"total %d\r\n" % len(listing)
+        yield from super().format_list(basedir, listing, ignore_err)
 
 
 def make_certificate(certdir):
@@ -94,6 +103,7 @@ def main():
     parser.add_argument("--anonymous", action="store_true", help="also allow anonymous login")
     parser.add_argument("--tls", metavar="CERTDIR", help="explicit FTPS with a CA kept in CERTDIR")
     parser.add_argument("--windows-list", action="store_true", help="MS-DOS style listings")
+    parser.add_argument("--total", action="store_true", help="a 'total N' line before Unix listings")
     parser.add_argument("--throttle", type=int, default=0, help="download bytes per second")
     args = parser.parse_args()
 
@@ -112,6 +122,8 @@ def main():
     handler.passive_ports = None
     if args.windows_list:
         handler.abstracted_fs = WindowsListFS
+    elif args.total:
+        handler.abstracted_fs = TotalListFS
     if args.throttle:
         ThrottledDTPHandler.write_limit = args.throttle
         handler.use_sendfile = False

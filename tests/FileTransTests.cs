@@ -35,6 +35,7 @@ public class FileTransTests
     [Theory]
     [InlineData("")]
     [InlineData("--windows-list")]
+    [InlineData("--total")]
     public void ListsHostFolderInUnixAndWindowsStyle(string style)
     {
         using (FtpServer server = new FtpServer(style))

@@ -156,7 +156,7 @@ namespace Trans
 			// リトライ回数を超えたら、異常終了させる。
 			while (true)
 			{
-				if ((++cnt) >= 2)
+				if ((++cnt) >= 4)
 				{
 					return Result.Result_NG;
 				}
@@ -205,6 +205,7 @@ namespace Trans
 				catch (System.Exception e)
 				{
 					error = e.Message;
+					CloseFtpWebResponse(ref response);
 					return Result.Result_NG;
 				}
 
@@ -425,6 +426,7 @@ namespace Trans
 			try
 			{
 				FtpWebResponse response = (FtpWebResponse)ftpReq.GetResponse();
+				CloseFtpWebResponse(ref response);
 			}
 			catch (Exception)
 			{
@@ -715,8 +717,8 @@ namespace Trans
 							break;
 					}
 					f.FtpPath = path;
-					// 直上のフォルダ、現在のフォルダはエクスプローラーに表示しても仕方ないので、ここではじいている
-					if (f.Name != "." && f.Name != "..")
+					// 直上のフォルダ、現在のフォルダ、解析できなかった行（Name が null）はエクスプローラーに表示しても仕方ないので、ここではじいている
+					if (f.Name != null && f.Name != "." && f.Name != "..")
 					{
 						ret.Add(f);
 					}
@@ -737,12 +739,12 @@ namespace Trans
 				// ファイルの情報からアクセス権を読み取って判別している
 				// Unix系の対象バイナリはこんな感じ
 				// -  r w x r - x r - x
-				if (Regex.IsMatch(s.Substring(0, 10), "(-|d)(-|r)(-|w)(-|x)(-|r)(-|w)(-|x)(-|r)(-|w)(-|x)"))
+				if (Regex.IsMatch(s, "^(-|d)(-|r)(-|w)(-|x)(-|r)(-|w)(-|x)(-|r)(-|w)(-|x)"))
 				{
 					return FileListStyle.UnixStyle;
 				}
 				// Windows系は、日付形式が違います。
-				else if (Regex.IsMatch(s.Substring(0, 8), "[0-9][0-9]-[0-9][0-9]-[0-9][0-9]"))
+				else if (Regex.IsMatch(s, "^[0-9][0-9]-[0-9][0-9]-[0-9][0-9]"))
 				{
 					return FileListStyle.WindowsStyle;
 				}
