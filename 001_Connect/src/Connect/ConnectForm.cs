@@ -198,12 +198,13 @@ namespace Connect
 			textBox_IPadd.Text = connectParam.hostName;
 			comboBox_Encryption.SelectedIndex = (int)connectParam.encryption;
 			textBox_Port.Text = connectParam.port;
+			// Anonymous is set before the user name and password, as in ReflectSettingDefault.
+			checkBox_Anonymous.Checked = connectParam.isAnonymous;
 			textBox_UserName.Text = connectParam.userName;
 			textBox_Password.Text = connectParam.pass;
 			textBox_LocalPath.Text = connectParam.localPath;
 			textBox_HostPath.Text = connectParam.hostPath;
 			comboBox_Passive.SelectedIndex = Convert.ToInt32(connectParam.isPassive);
-			checkBox_Anonymous.Checked = connectParam.isAnonymous;
 			SetCharacterCode(connectParam.encoding);
 			comboBox_TimeZone.SelectedIndex = connectParam.timeZoneIndex;
 			numericUpDown_Timeout.Value = connectParam.timeOut;
@@ -682,6 +683,7 @@ namespace Connect
 			folderBrowserDialog.Description = language.selectFolder[(int)connectParam.langCode];
 			if (folderBrowserDialog.ShowDialog() == DialogResult.Cancel)
 			{
+				folderBrowserDialog.Dispose();
 				return false;
 			}
 			textBox_LocalPath.Text = folderBrowserDialog.SelectedPath;
