@@ -278,16 +278,16 @@ namespace Connect
 			for (int i = 0; i < classList.Count; i++)
 			{
 				SettingLibrary.SettingLibrary settingLibrary = (SettingLibrary.SettingLibrary)Settings.Default[classList[i]];
-				if (settingLibrary.settingName != null && !(settingLibrary.settingName == ""))
+				if (settingLibrary.settingName != null && settingLibrary.settingName != "")
 				{
 					comboBox_Setting.Items.Add(settingLibrary.settingName);
 				}
 			}
 			Settings.Default.Save();
-			int num = comboBox_Setting.Items.IndexOf(textBox_SettingName.Text.Trim());
-			if (num >= 0)
+			int index = comboBox_Setting.Items.IndexOf(textBox_SettingName.Text.Trim());
+			if (index >= 0)
 			{
-				comboBox_Setting.SelectedIndex = num;
+				comboBox_Setting.SelectedIndex = index;
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace Connect
 			return null;
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void button_add_Click(object sender, EventArgs e)
 		{
 			RegistationSetting();
 		}
@@ -400,7 +400,7 @@ namespace Connect
 			for (int i = 0; i < classList.Count; i++)
 			{
 				SettingLibrary.SettingLibrary settingLibrary = (SettingLibrary.SettingLibrary)Settings.Default[classList[i]];
-				if (!(settingLibrary.settingName != "") || settingLibrary.settingName == null)
+				if (settingLibrary.settingName == "" || settingLibrary.settingName == null)
 				{
 					SetSettingLibrary(settingLibrary);
 					return true;
@@ -455,7 +455,7 @@ namespace Connect
 			ReflectSettingDefault();
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void button_delete_Click(object sender, EventArgs e)
 		{
 			DeleteSettingDefault();
 		}
@@ -641,27 +641,27 @@ namespace Connect
 			comboBox_Setting.DrawMode = DrawMode.OwnerDrawFixed;
 			comboBox_Setting.ItemHeight = 15;
 			comboBox_Setting.Font = new Font(language.font[(int)connectParam.langCode], fontSize);
-			comboBox_Setting.DrawItem += comboBox_Encryption_DrawItem;
+			comboBox_Setting.DrawItem += comboBox_DrawItem;
 			comboBox_Encryption.DrawMode = DrawMode.OwnerDrawFixed;
 			comboBox_Encryption.ItemHeight = 15;
 			comboBox_Encryption.Font = new Font(language.font[(int)connectParam.langCode], fontSize);
-			comboBox_Encryption.DrawItem += comboBox_Encryption_DrawItem;
+			comboBox_Encryption.DrawItem += comboBox_DrawItem;
 			comboBox_Passive.DrawMode = DrawMode.OwnerDrawFixed;
 			comboBox_Passive.ItemHeight = 15;
 			comboBox_Passive.Font = new Font(language.font[(int)connectParam.langCode], fontSize);
-			comboBox_Passive.DrawItem += comboBox_Encryption_DrawItem;
+			comboBox_Passive.DrawItem += comboBox_DrawItem;
 			comboBox_TimeZone.DrawMode = DrawMode.OwnerDrawFixed;
 			comboBox_TimeZone.ItemHeight = 15;
 			comboBox_TimeZone.Font = new Font(language.font[(int)connectParam.langCode], fontSize);
-			comboBox_TimeZone.DrawItem += comboBox_Encryption_DrawItem;
+			comboBox_TimeZone.DrawItem += comboBox_DrawItem;
 		}
 
-		private void comboBox_Encryption_DrawItem(object sender, DrawItemEventArgs e)
+		private void comboBox_DrawItem(object sender, DrawItemEventArgs e)
 		{
 			e.DrawBackground();
 			ComboBox comboBox = (ComboBox)sender;
 			// An index of -1 means there is no item, so the combo's own text is drawn instead.
-			string s = ((e.Index <= -1) ? comboBox.Text : comboBox.Items[e.Index].ToString());
+			string s = (e.Index <= -1) ? comboBox.Text : comboBox.Items[e.Index].ToString();
 			Brush brush = new SolidBrush(e.ForeColor);
 			e.Graphics.DrawString(s, comboBox.Font, brush, e.Bounds.X, e.Bounds.Y + offset[(int)connectParam.langCode]);
 			brush.Dispose();
@@ -881,7 +881,7 @@ namespace Connect
 			this.button_add.TabIndex = 45;
 			this.button_add.Text = "add";
 			this.button_add.UseVisualStyleBackColor = true;
-			this.button_add.Click += new System.EventHandler(this.button1_Click);
+			this.button_add.Click += new System.EventHandler(this.button_add_Click);
 			// 
 			// button_delete
 			// 
@@ -891,7 +891,7 @@ namespace Connect
 			this.button_delete.TabIndex = 46;
 			this.button_delete.Text = "delete";
 			this.button_delete.UseVisualStyleBackColor = true;
-			this.button_delete.Click += new System.EventHandler(this.button2_Click);
+			this.button_delete.Click += new System.EventHandler(this.button_delete_Click);
 			// 
 			// textBox_SettingName
 			// 
