@@ -1,4 +1,3 @@
-using SettingLibrary;
 using System;
 
 namespace Connect
@@ -29,9 +28,9 @@ namespace Connect
 
         public bool GetIsEncryption()
         {
-            // Any enum value other than ENCRYPTION_NONE (0) counts as encrypted, including values
+            // Any enum value other than ENCRYPTION_NONE counts as encrypted, including values
             // not declared in ftp_encryption.
-            if ((int)encryption == 0)
+            if (encryption == ftp_encryption.ENCRYPTION_NONE)
             {
                 return false;
             }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// FTP Encryption Enum
 /// </summary>
