@@ -164,8 +164,7 @@ namespace Trans
 				try
 				{
 					// Ftpリクエストからのレスポンスを受け取る。
-					FtpWebRequest ftpReq = null;
-					ftpReq = (FtpWebRequest)WebRequest.Create(listUri);
+					FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(listUri);
 
 					// FTPサーバ―TLSを設定に修正とかするなら
 					// ここの処理が必要になると思います。
@@ -293,8 +292,7 @@ namespace Trans
 				long fileSize = 0;
 
 				// リクエスト用オブジェクトにサーバー情報を作り込む
-				FtpWebRequest ftpReq = null;
-				ftpReq = (FtpWebRequest)WebRequest.Create(uri);
+				FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(uri);
 				if (isEncryption == true)
 				{
 					// 証明書の検証等のサーバ認証処理を行う処理を設定
@@ -667,7 +665,7 @@ namespace Trans
 			// リースタイムアウト時間（?）
 			ftpReq.ServicePoint.ConnectionLeaseTimeout = timeout;
 			// 持続性接続が最大アイドル時間を超過した場合
-			ftpReq.ServicePoint.MaxIdleTime = timeout; ;
+			ftpReq.ServicePoint.MaxIdleTime = timeout;
 		}
 
 		/// <summary>
@@ -699,15 +697,15 @@ namespace Trans
 			// 解析処理に渡す文字列は改行コードで分割したもの
 			string[] dataRecords = dataString.Split('\n');
 			// UNIXかWinか判別
-			FileListStyle _directoryListStyle = GuessFilelistStyle(dataRecords);
+			FileListStyle directoryListStyle = GuessFilelistStyle(dataRecords);
 
 			foreach (string s in dataRecords)
 			{
-				if ((_directoryListStyle != FileListStyle.Unknown) && (s != ""))
+				if ((directoryListStyle != FileListStyle.Unknown) && (s != ""))
 				{
 					FileStruct f = new FileStruct();
 					f.Name = "..";
-					switch (_directoryListStyle)
+					switch (directoryListStyle)
 					{
 						case FileListStyle.UnixStyle:
 							f = ParseFileStructFromUnixStyle(s);
@@ -765,10 +763,10 @@ namespace Trans
 
 			if (DateTime.TryParseExact(date, format, new CultureInfo("en-US"), DateTimeStyles.AdjustToUniversal, out dateVal))
 			{
-				fs.CreateTime = (dateVal).AddHours(dateOffset);
-				return (fs.CreateTime).ToString(new CultureInfo(cultureCode));
+				fs.CreateTime = dateVal.AddHours(dateOffset);
+				return fs.CreateTime.ToString(new CultureInfo(cultureCode));
 			}
-			return (date);
+			return date;
 		}
 
 		/// <summary>
@@ -927,13 +925,13 @@ namespace Trans
 			// 時刻が解析できない場合は、そのまま返す。
 			if (DateTime.TryParse(time, out dateVal) == false)
 			{
-				return (dateStr);
+				return dateStr;
 			}
 
 			// 時刻情報を「HH:mm」（時間と分）に整形。
 			string nowTime = dateVal.ToString("HH:mm");
 			// 変換する
-			return (ConvertParseExact(date + " " + nowTime, windowsDateFormat, ref fs));
+			return ConvertParseExact(date + " " + nowTime, windowsDateFormat, ref fs);
 		}
 
 		/// <summary>
